@@ -1,0 +1,6 @@
+namespace SylaLix.Desktop.Core.Services.Utils.Download;
+
+public interface IDownloadService
+{
+    Task<DownloadResult> DownloadAsync(Uri uri, string path);
+}

@@ -1,0 +1,7 @@
+namespace SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Sftp.Enums;
+
+public enum FileType
+{
+    File,
+    Directory
+}

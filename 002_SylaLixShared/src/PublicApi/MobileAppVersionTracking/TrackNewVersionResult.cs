@@ -1,0 +1,5 @@
+namespace SylaLix.Shared.PublicApi.MobileAppVersionTracking;
+
+public class TrackNewVersionResult
+{
+}
