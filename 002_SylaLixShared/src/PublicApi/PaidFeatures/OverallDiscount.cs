@@ -10,10 +10,10 @@ namespace SylaLix.Shared.PublicApi.PaidFeatures;
 public class OverallDiscount : Discount
 {
     /// <summary>
-    /// Fixed to Overall for this type. The property has no setter, so deserialisation cannot change
+    /// Fixed to Overall for this type. The setter ignores its value, so deserialisation cannot change
     /// it.
     /// </summary>
-    public override PromotionDistribution Distribution { get; } = PromotionDistribution.Overall;
+    public override PromotionDistribution Distribution { get => PromotionDistribution.Overall; set { } }
     /// <summary>
     /// Defines list of item type order should match to find this promotion suitable.
     /// If ItemTypes list is empty - this promotion will apply to all different PaidItemTypes in order

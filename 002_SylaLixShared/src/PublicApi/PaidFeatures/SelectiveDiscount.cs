@@ -11,10 +11,10 @@ namespace SylaLix.Shared.PublicApi.PaidFeatures;
 public class SelectiveDiscount : Discount
 {
     /// <summary>
-    /// Fixed to Selective for this type. The property has no setter, so deserialisation cannot
+    /// Fixed to Selective for this type. The setter ignores its value, so deserialisation cannot
     /// change it.
     /// </summary>
-    public override PromotionDistribution Distribution { get; } = PromotionDistribution.Selective;
+    public override PromotionDistribution Distribution { get => PromotionDistribution.Selective; set { } }
     /// <summary>
     /// Defines product for which this promotion is needed
     /// </summary>

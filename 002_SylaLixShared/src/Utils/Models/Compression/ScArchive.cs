@@ -91,7 +91,10 @@ public class ScArchive : Archive<SharpCompress.Archives.IArchiveEntry>, IArchive
 
         foreach (var entry in Files)
         {
-            entry.Entry.WriteToFile(GetEntryPath(directory, entry.Key), new ExtractionOptions { Overwrite = true });
+            // Archives without directory records have no entry for the file's folder.
+            var path = GetEntryPath(directory, entry.Key);
+            Directory.CreateDirectory(Path.GetDirectoryName(path)!);
+            entry.Entry.WriteToFile(path, new ExtractionOptions { Overwrite = true });
         }
     }
 

@@ -14,15 +14,17 @@ public class Hash
         var checkSumBytes = HashSha256.ComputeHash(stream);
 
         var caseOffset = uppercase ? 55 : 87;
+        // Brings digits back from the letter range: '0' is 48, so -7 for 55 and -39 for 87.
+        var digitOffset = uppercase ? -7 : -39;
         var result = new char[checkSumBytes.Length * 2];
         for (var i = 0; i < checkSumBytes.Length; i++)
         {
-            // 55 is 'A' minus 10, so nibbles 10-15 become 'A'-'F'; below 10 the mask adds -7,
-            // giving '0'-'9'. E.g. 0x3C gives "3C".
+            // 55 is 'A' minus 10, so nibbles 10-15 become 'A'-'F'; below 10 the mask adds
+            // digitOffset, giving '0'-'9'. E.g. 0x3C gives "3C".
             var b = (checkSumBytes[i] >> 0x4);
-            result[i * 2] = (char)(caseOffset + b + ((((b - 10) >> 31) & -7)));
+            result[i * 2] = (char)(caseOffset + b + ((((b - 10) >> 31) & digitOffset)));
             b = (checkSumBytes[i] & 0xF);
-            result[i * 2 + 1] = (char)(caseOffset + b + ((((b - 10) >> 31) & -7)));
+            result[i * 2 + 1] = (char)(caseOffset + b + ((((b - 10) >> 31) & digitOffset)));
         }
         return new string(result);
     }
