@@ -51,7 +51,7 @@ public class DownloadService : IDownloadService
             // FileMode.Create empties an existing file at this path before writing.
             var streamFileResult = _fileService.OpenFileStream(path, FileMode.Create);
 
-            if (streamFileResult.Status != Files.Results.FileOperationStatus.Ok)
+            if (streamFileResult.Status != FileOperationStatus.Ok)
             {
                 throw new Exception($"Couldn't open file {path}");
             }
