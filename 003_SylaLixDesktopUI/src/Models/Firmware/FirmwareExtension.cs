@@ -2,6 +2,8 @@ using SylaLix.Shared.PublicApi.Firmware;
 
 namespace SylaLix.Desktop.UI.Models.Firmware;
 
+using Firmware = SylaLix.Shared.PublicApi.Firmware.Firmware;
+
 public static class FirmwareExtension
 {
     /// <summary>

@@ -7,9 +7,6 @@ using SylaLix.Desktop.Core.Services.Firmware;
 using SylaLix.Desktop.Core.Services.Firmware.Models;
 using SylaLix.Desktop.Core.Services.Firmware.Results;
 using SylaLix.Desktop.UI.Models.Firmware;
-using SylaLix.Desktop.UI.Services.InformationDialog.Dialog;
-using SylaLix.Desktop.UI.Services.InformationDialog.Dialog.Modals;
-using SylaLix.Desktop.UI.Services.LocalizationService;
 using SylaLix.Desktop.UI.Views.Base;
 using SylaLix.Desktop.UI.Views.Main.Pages.Main.Enums;
 using Microsoft.Extensions.Configuration;
@@ -131,19 +128,19 @@ public class MainPageViewModel : PageViewModelBase
         var result = await _firmwareService.GetLatestFirmwareVersionAsync(_updateSession);
         switch (result.Status)
         {
-            case UpdateStatus.Error:
+            case UpdateStatus.FetchingError:
                 _log.LogTrace("Fetching error!");
                 CurrentState = State.ConnectionError;
                 return;
-            case UpdateStatus.AlreadyHaveTheLatestVersion:
+            case UpdateStatus.HaveLatestOnPc:
                 _log.LogTrace("Already have the latest version on PC");
-                // The state is set before LatestFirmware here, unlike the FoundNewVersion branch.
+                // The state is set before LatestFirmware here, unlike the UpdateRequired branch.
                 CurrentState = State.UpToDate;
                 LatestFirmware = result.Session.LatestFirmware.ToVisual();
                 
-                // Both UpToDate and FoundNewVersion fall through to the download step below.
+                // Both UpToDate and UpdateRequired fall through to the download step below.
                 break;
-            case UpdateStatus.FoundNewVersion:
+            case UpdateStatus.UpdateRequired:
                 var firmwareVersion = result.Session.LatestFirmware.Version.ToString();
                 _log.LogTrace("Found new version ({FwVersion}), update required", firmwareVersion);
                 LatestFirmware = result.Session.LatestFirmware.ToVisual();
@@ -162,7 +159,7 @@ public class MainPageViewModel : PageViewModelBase
         CurrentState = State.FetchingFirmware;
         _log.LogTrace("Downloading latest version...");
         var downloadingResult = await _firmwareService.DownloadLatestVersionAsync(_updateSession);
-        if (downloadingResult.Status == UpdateStatus.Success)
+        if (downloadingResult.Status == UpdateStatus.Ok)
         {
             CurrentState = State.Downloaded;
             LatestFirmware = _updateSession.LatestFirmware.ToVisual();
@@ -180,14 +177,14 @@ public class MainPageViewModel : PageViewModelBase
     {
         CurrentState = State.ConnectingPedal;
         var result = await _firmwareService.ConnectToThePedalAsync(_updateSession);
-        CurrentState = result.Status == UpdateStatus.Success ? State.PedalConnected : State.PedalNotFound;
+        CurrentState = result.Status == UpdateStatus.Ok ? State.PedalConnected : State.PedalNotFound;
     }
 
     private async Task UploadFirmwareAsync()
     {
         CurrentState = State.UpdatingPedal;
         var result = await _firmwareService.UploadFirmwareToThePedalAsync(_updateSession);
-        if (result.Status == UpdateStatus.Success)
+        if (result.Status == UpdateStatus.Ok)
         {
             CurrentState = State.UpdatingCompleted;
             // Disconnects only after a successful upload. On failure the session stays as it is,

@@ -4,7 +4,6 @@ using Avalonia;
 using Avalonia.Markup.Parsers;
 using SylaLix.Desktop.UI.Models.Firmware;
 using SylaLix.Desktop.UI.Resources;
-using SylaLix.Desktop.UI.Services.LocalizationService;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
 using Avalonia.Layout;
