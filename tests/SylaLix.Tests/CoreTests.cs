@@ -25,23 +25,14 @@ using SylaLix.Shared.Utils.Models.Cryptography;
 
 namespace SylaLix.Tests;
 
-public class FileAndDownloadTests : IAsyncLifetime
+public class FileAndDownloadTests : StandInsTest
 {
-    private StandIns _standIns;
-    private IServiceProvider _services;
-
-    public async Task InitializeAsync()
-    {
-        _standIns = await StandIns.StartAsync();
-        _services = _standIns.Compose();
-    }
-
-    public async Task DisposeAsync() => await _standIns.DisposeAsync();
+    private IServiceProvider Services => StandIns.Compose();
 
     [Fact]
     public async Task SavedFileIsAppendedReplacedThroughATempFileAndListed()
     {
-        var files = _services.GetRequiredService<IFileService>();
+        var files = Services.GetRequiredService<IFileService>();
         var folder = files.GetLocalAppDataFolder().Path;
         var path = Path.Combine(folder, "notes.txt");
 
@@ -58,7 +49,7 @@ public class FileAndDownloadTests : IAsyncLifetime
     [Fact]
     public void FailuresComeBackAsTheirStatus()
     {
-        var files = _services.GetRequiredService<IFileService>();
+        var files = Services.GetRequiredService<IFileService>();
         var folder = files.GetLocalAppDataFolder().Path;
 
         Assert.Equal(FileOperationStatus.FileNotFound, files.ReadFileAsString(Path.Combine(folder, "missing")).Status);
@@ -69,10 +60,10 @@ public class FileAndDownloadTests : IAsyncLifetime
     [Fact]
     public async Task DownloadSavesIntoANewFolderAndRefusesAPathWithoutOne()
     {
-        var archive = _standIns.AddFirmware("1.0.0");
-        var uri = new Uri($"{_standIns.ApiAddress}/firmwares/files/{Path.GetFileName(archive)}");
-        var target = Path.Combine(_standIns.AppFolder, "new", "firmware.tar");
-        var download = _services.GetRequiredService<IDownloadService>();
+        var archive = StandIns.AddFirmware("1.0.0");
+        var uri = new Uri($"{StandIns.ApiAddress}/firmwares/files/{Path.GetFileName(archive)}");
+        var target = Path.Combine(StandIns.AppFolder, "new", "firmware.tar");
+        var download = Services.GetRequiredService<IDownloadService>();
 
         Assert.Equal(DownloadStatus.Ok, (await download.DownloadAsync(uri, target)).Status);
         Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(target));
@@ -139,22 +130,16 @@ public class PedalConnectionTests
     }
 }
 
-public class FirmwareServiceTests : IAsyncLifetime
+public class FirmwareServiceTests : StandInsTest
 {
-    private StandIns _standIns;
-
-    public async Task InitializeAsync() => _standIns = await StandIns.StartAsync();
-
-    public async Task DisposeAsync() => await _standIns.DisposeAsync();
-
     [Fact]
     public async Task LocalVersionIsTheHighestArchiveOnDisk()
     {
-        var firmware = _standIns.Compose().GetRequiredService<IFirmwareService>();
-        var local = Directory.CreateDirectory(Path.Combine(_standIns.AppFolder, "Firmware")).FullName;
-        var newest = _standIns.AddFirmware("1.10.0");
+        var firmware = StandIns.Compose().GetRequiredService<IFirmwareService>();
+        var local = Directory.CreateDirectory(Path.Combine(StandIns.AppFolder, "Firmware")).FullName;
+        var newest = StandIns.AddFirmware("1.10.0");
         File.Copy(newest, Path.Combine(local, "b.tar"));
-        File.Copy(_standIns.AddFirmware("1.9.0"), Path.Combine(local, "a.tar"));
+        File.Copy(StandIns.AddFirmware("1.9.0"), Path.Combine(local, "a.tar"));
         File.WriteAllText(Path.Combine(local, "notes.txt"), "not an archive");
 
         var result = firmware.GetLatestLocalFirmwareVersion(firmware.CreateUpdateSession());
@@ -167,8 +152,8 @@ public class FirmwareServiceTests : IAsyncLifetime
     [Fact]
     public async Task NoServerIsAFetchingErrorAndAnEmptyFolderNoFirmware()
     {
-        var stopped = _standIns.Compose("http://127.0.0.1:1").GetRequiredService<IFirmwareService>();
-        var empty = _standIns.Compose().GetRequiredService<IFirmwareService>();
+        var stopped = StandIns.Compose("http://127.0.0.1:1").GetRequiredService<IFirmwareService>();
+        var empty = StandIns.Compose().GetRequiredService<IFirmwareService>();
 
         Assert.Equal(UpdateStatus.FetchingError, (await stopped.GetLatestFirmwareVersionAsync(stopped.CreateUpdateSession())).Status);
         Assert.Equal(UpdateStatus.NoFirmware, (await empty.GetLatestFirmwareVersionAsync(empty.CreateUpdateSession())).Status);
@@ -178,8 +163,8 @@ public class FirmwareServiceTests : IAsyncLifetime
     [Fact]
     public async Task CorruptedOrIncompleteArchiveIsABadFirmwareFile()
     {
-        var firmware = _standIns.Compose().GetRequiredService<IFirmwareService>();
-        var archive = _standIns.AddFirmware("2.0.0");
+        var firmware = StandIns.Compose().GetRequiredService<IFirmwareService>();
+        var archive = StandIns.AddFirmware("2.0.0");
         var session = firmware.CreateUpdateSession();
         Assert.Equal(UpdateStatus.UpdateRequired, (await firmware.GetLatestFirmwareVersionAsync(session)).Status);
         await File.AppendAllTextAsync(archive, "corrupted on the way");
@@ -195,7 +180,7 @@ public class FirmwareServiceTests : IAsyncLifetime
     [Fact]
     public async Task NoPedalThereIsAConnectingErrorAndUploadNeedsAPedal()
     {
-        var firmware = _standIns.Compose(pedalPort: "2").GetRequiredService<IFirmwareService>();
+        var firmware = StandIns.Compose(pedalPort: "2").GetRequiredService<IFirmwareService>();
         var session = firmware.CreateUpdateSession();
 
         Assert.Equal(UpdateStatus.ConnectingPedalError, (await firmware.ConnectToThePedalAsync(session)).Status);
@@ -205,7 +190,7 @@ public class FirmwareServiceTests : IAsyncLifetime
     [Fact]
     public async Task AuthApiSignsInRefreshesAndRefusesAWrongPassword()
     {
-        var auth = RestService.For<IAuthApi>(_standIns.ApiAddress, HttpClientData.RefitSettings);
+        var auth = RestService.For<IAuthApi>(StandIns.ApiAddress, HttpClientData.RefitSettings);
 
         var signIn = await auth.LoginByEmailAsync<Response<AuthenticationData>>(
             new AuthenticationRequest("user@example.com", "stand-in-password"));
@@ -220,8 +205,8 @@ public class FirmwareServiceTests : IAsyncLifetime
     [Fact]
     public async Task ApiReplyBecomesDataOrItsErrorText()
     {
-        _standIns.AddFirmware("3.1.4");
-        var reply = await new HttpClient().GetFromJsonAsync<ApiResponse>(_standIns.ApiAddress + "/firmwares/latest");
+        StandIns.AddFirmware("3.1.4");
+        var reply = await new HttpClient().GetFromJsonAsync<ApiResponse>(StandIns.ApiAddress + "/firmwares/latest");
 
         var error = reply!.ToDataResult<SylaLix.Shared.PublicApi.Firmware.Firmware>().GetDataOrErrorCode(out var data, out var count);
         Assert.Equal(("", 1, "3.1.4"), (error, count, data.Version.Version));

@@ -7,20 +7,14 @@ using SylaLix.Desktop.UI.Views.Main.Pages.Main.Enums;
 
 namespace SylaLix.Tests;
 
-public class MainPageTests : IAsyncLifetime
+public class MainPageTests : StandInsTest
 {
-    private StandIns _standIns;
-
-    public async Task InitializeAsync() => _standIns = await StandIns.StartAsync();
-
-    public async Task DisposeAsync() => await _standIns.DisposeAsync();
-
     [Fact]
     public async Task PageChecksDownloadsConnectsUpdatesAndQuits()
     {
-        _standIns.AddFirmware("1.2.0");
-        _standIns.AddFirmware("1.10.0");
-        var page = _standIns.Compose().GetRequiredService<MainPageViewModel>();
+        StandIns.AddFirmware("1.2.0");
+        StandIns.AddFirmware("1.10.0");
+        var page = StandIns.Compose().GetRequiredService<MainPageViewModel>();
         var closed = false;
         page.CloseApp += () => closed = true;
         Assert.Equal(State.Greeting, page.CurrentState);
@@ -35,20 +29,20 @@ public class MainPageTests : IAsyncLifetime
         await ((IAsyncCommand)page.DetermineActionCommand).ExecuteAsync();
         Assert.Equal(State.UpdatingCompleted, page.CurrentState);
         Assert.Equal("1.10.0", page.LatestPedalFirmware.Version.Version);
-        var unpacked = Path.Combine(_standIns.AppFolder, "Firmware", "1.10.0");
+        var unpacked = Path.Combine(StandIns.AppFolder, "Firmware", "1.10.0");
         Assert.Equal(File.ReadAllBytes(Path.Combine(unpacked, "fw")), File.ReadAllBytes(StandIns.PedalFirmwareFolder + "fw"));
         Assert.Equal("1.10.0", File.ReadAllText(StandIns.PedalFirmwareFolder + ".version").Trim());
 
         page.DetermineActionCommand.Execute(null);
         Assert.True(closed);
-        var restarted = _standIns.Compose().GetRequiredService<MainPageViewModel>();
+        var restarted = StandIns.Compose().GetRequiredService<MainPageViewModel>();
         Assert.Equal("1.10.0", restarted.LatestLocalFirmware.Version.Version);
     }
 
     [Fact]
     public async Task NoServerOffersTryAgainAndNoPedalTellsPedalNotFound()
     {
-        var page = _standIns.Compose("http://127.0.0.1:1", pedalPort: "2").GetRequiredService<MainPageViewModel>();
+        var page = StandIns.Compose("http://127.0.0.1:1", pedalPort: "2").GetRequiredService<MainPageViewModel>();
 
         await page.CheckLatestFirmwareCommand.ExecuteAsync();
         Assert.Equal(State.ConnectionError, page.CurrentState);

@@ -64,3 +64,15 @@ internal sealed class StandIns : IAsyncDisposable
 
     public async ValueTask DisposeAsync() => await _api.DisposeAsync();
 }
+
+/// <summary>
+/// A test that gets fresh stand-ins, with their own folders, for each case.
+/// </summary>
+public abstract class StandInsTest : IAsyncLifetime
+{
+    internal StandIns StandIns { get; private set; }
+
+    public async Task InitializeAsync() => StandIns = await StandIns.StartAsync();
+
+    public async Task DisposeAsync() => await StandIns.DisposeAsync();
+}

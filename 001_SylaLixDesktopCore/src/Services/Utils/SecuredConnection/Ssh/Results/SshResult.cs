@@ -5,7 +5,8 @@ using SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Ssh.Enums;
 namespace SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Ssh.Results;
 
 /// <summary>
-/// Outcome of an SSH request; SecuredRequestStatus tells whether the connection carried it.
+/// Outcome of an SSH request: Status tells how it ended, SecuredRequestStatus how the request went
+/// over the connection.
 /// </summary>
 public record SshResult(SshStatus Status, RequestStatus SecuredRequestStatus = RequestStatus.Ok) : ISecuredRequestResult;
 
