@@ -58,7 +58,7 @@ public class FileAndDownloadTests : StandInsTest
     }
 
     [Fact]
-    public async Task DownloadSavesIntoANewFolderAndRefusesAPathWithoutOne()
+    public async Task DownloadSavesIntoANewFolderAndReportsBadPathsAndClosedPorts()
     {
         var archive = StandIns.AddFirmware("1.0.0");
         var uri = new Uri($"{StandIns.ApiAddress}/firmwares/files/{Path.GetFileName(archive)}");
@@ -68,6 +68,8 @@ public class FileAndDownloadTests : StandInsTest
         Assert.Equal(DownloadStatus.Ok, (await download.DownloadAsync(uri, target)).Status);
         Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(target));
         Assert.Equal(DownloadStatus.BadUri, (await download.DownloadAsync(uri, "firmware.tar")).Status);
+        Assert.Equal(DownloadStatus.ConnectionError,
+            (await download.DownloadAsync(new Uri("http://127.0.0.1:1/firmware.tar"), target)).Status);
     }
 }
 

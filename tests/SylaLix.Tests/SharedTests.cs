@@ -112,7 +112,7 @@ public class OrderTests
     };
 
     [Fact]
-    public void OverallAndSelectiveDiscountsAddUpWithoutStackingOnReapply()
+    public void OverallAndSelectiveDiscountsAddUpWithoutStackingOnReapplyAndEmptyFiltersTakeAll()
     {
         var order = new Order { Items = [new OrderItem { Item = Effect }] };
 
@@ -120,6 +120,18 @@ public class OrderTests
         order.ApplyDiscounts([Action(0.1, 10)]);
 
         Assert.Equal(35, order.Price);
+
+        // An empty ItemTypes list and a null Product apply to every item.
+        order = new Order { Items = [new OrderItem { Item = new PaidItem { Id = 2, Price = 80 } },
+            new OrderItem { Item = new PaidItem { Id = 3, Price = 40 } }, new OrderItem { Item = Effect }] };
+        var action = new DiscountAction
+        {
+            Validity = PromotionValidity.Perpetual,
+            OverallDiscount = new OverallDiscount { Amount = 0.2, AmountType = DiscountAmountType.Percentage },
+            SelectiveDiscounts = [new SelectiveDiscount { Amount = 5, Product = null }]
+        };
+
+        Assert.Equal(121, order.ApplyDiscounts([action]).Price, 9);
     }
 
     [Fact]
@@ -136,11 +148,13 @@ public class OrderTests
     }
 
     [Fact]
-    public void SelectiveDiscountIsFreeAtFullPercentOrFullPrice()
+    public void DiscountsAreFreeAtFullPercentOrFullPrice()
     {
         Assert.True(new SelectiveDiscount { Amount = 1, AmountType = DiscountAmountType.Percentage }.FreeOfCharge);
         Assert.True(new SelectiveDiscount { Amount = 50, Product = Effect }.FreeOfCharge);
         Assert.False(new SelectiveDiscount { Amount = 49, Product = Effect }.FreeOfCharge);
+        Assert.True(new OverallDiscount { Amount = 1, AmountType = DiscountAmountType.Percentage }.FreeOfCharge);
+        Assert.False(new OverallDiscount { Amount = 0, AmountType = DiscountAmountType.Percentage }.FreeOfCharge);
     }
 
     [Fact]

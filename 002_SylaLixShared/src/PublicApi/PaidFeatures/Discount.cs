@@ -14,7 +14,7 @@ public class Discount : IdentifiedUnit
     public DiscountAmountType AmountType { get; set; } = DiscountAmountType.Absolute;
 
     [JsonIgnore]
-    public virtual bool FreeOfCharge => Amount == 0 && AmountType == DiscountAmountType.Percentage;
+    public virtual bool FreeOfCharge => Amount == 1 && AmountType == DiscountAmountType.Percentage;
 
     public virtual PromotionDistribution Distribution { get; set; }
 }

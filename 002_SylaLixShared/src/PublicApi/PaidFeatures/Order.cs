@@ -36,7 +36,7 @@ public class Order
             if (overallDiscount != null)
             {
                 var types = overallDiscount.ItemTypes;
-                var filteredItems = Items.Where(i => types.Contains(i.Item.ItemType)).ToList();
+                var filteredItems = Items.Where(i => types.Count == 0 || types.Contains(i.Item.ItemType)).ToList();
 
                 foreach (var item in filteredItems)
                 {
@@ -49,7 +49,7 @@ public class Order
 
             foreach (var sd in action.SelectiveDiscounts)
             {
-                var filteredItem = Items.Where(i => i.Item.Id == sd.Product.Id).ToList();
+                var filteredItem = Items.Where(i => sd.Product == null || i.Item.Id == sd.Product.Id).ToList();
 
                 foreach (var item in filteredItem)
                 {
