@@ -14,8 +14,8 @@ public class Hash
         var checkSumBytes = HashSha256.ComputeHash(stream);
 
         var caseOffset = uppercase ? 55 : 87;
-        // Brings digits back from the letter range: '0' is 48, so -7 for 55 and -39 for 87.
-        var digitOffset = uppercase ? -7 : -39;
+        // Brings digits back from the letter range to '0'.
+        var digitOffset = '0' - caseOffset;
         var result = new char[checkSumBytes.Length * 2];
         for (var i = 0; i < checkSumBytes.Length; i++)
         {
