@@ -1,10 +1,8 @@
 using System.Security.Cryptography;
-using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using SylaLix.Desktop.UI;
 using SylaLix.Desktop.UI.Extensions;
-using SylaLix.Shared.Utils.Models.Compression;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -42,11 +40,8 @@ internal sealed class StandIns : IAsyncDisposable
     public string AddFirmware(string version, string name = null)
     {
         var path = Path.Combine(Folder, name ?? $"firmware-{version}.tar");
-        using var output = File.Create(path);
-        var archive = ScWritableArchive.OpenArchive(output, ArchiveFormat.Tar);
-        archive.AddEntry(new MemoryStream(RandomNumberGenerator.GetBytes(50_000)), "./fw");
-        archive.AddEntry(new MemoryStream(Encoding.UTF8.GetBytes(version + "\n")), "./.version");
-        archive.Save();
+        var firmware = Convert.ToBase64String(RandomNumberGenerator.GetBytes(50_000));
+        File.WriteAllBytes(path, ArchiveTests.CreateTar(("./fw", firmware), ("./.version", version + "\n")).ToArray());
         return path;
     }
 
