@@ -58,7 +58,7 @@ public class FileAndDownloadTests : StandInsTest
     }
 
     [Fact]
-    public async Task DownloadSavesIntoANewFolderAndReportsBadPathsAndClosedPorts()
+    public async Task DownloadSavesIntoANewFolderAndReportsBadPathsMissingFilesAndClosedPorts()
     {
         var archive = StandIns.AddFirmware("1.0.0");
         var uri = new Uri($"{StandIns.ApiAddress}/firmwares/files/{Path.GetFileName(archive)}");
@@ -68,6 +68,9 @@ public class FileAndDownloadTests : StandInsTest
         Assert.Equal(DownloadStatus.Ok, (await download.DownloadAsync(uri, target)).Status);
         Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(target));
         Assert.Equal(DownloadStatus.BadUri, (await download.DownloadAsync(uri, "firmware.tar")).Status);
+        Assert.Equal(DownloadStatus.ConnectionError,
+            (await download.DownloadAsync(new Uri(uri + ".missing"), target + ".missing")).Status);
+        Assert.False(File.Exists(target + ".missing"));
         Assert.Equal(DownloadStatus.ConnectionError,
             (await download.DownloadAsync(new Uri("http://127.0.0.1:1/firmware.tar"), target)).Status);
     }
@@ -121,6 +124,7 @@ public class PedalConnectionTests
         Assert.Equal(SftpStatus.Failed, (await sftp.UploadFileAsync("test.bin", new MemoryStream(data), false)).Status);
         var file = Assert.IsType<FtpFile>(sftp.Files.Single(i => i.Name == "test.bin"));
         Assert.True(file.Permission.HasFlag(Permission.Read | Permission.Write));
+        Assert.Equal(Permission.None, file.Permission & Permission.Execute);
 
         var downloaded = new MemoryStream();
         Assert.Equal(SftpStatus.Ok, (await sftp.DownloadFileAsync(file, downloaded)).Status);

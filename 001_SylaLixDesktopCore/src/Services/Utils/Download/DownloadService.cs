@@ -34,6 +34,8 @@ public class DownloadService : IDownloadService
             // GetAsync reads the whole body into memory before returning, so the file is opened
             // only after the download has finished.
             var response = await httpClient.GetAsync(uri);
+            // A not-found or server-error reply throws here, so its body is never saved.
+            response.EnsureSuccessStatusCode();
             
             _log.LogInformation("Opening file: {Path}", path);
             var directoryPath = Path.GetDirectoryName(path);
@@ -56,7 +58,7 @@ public class DownloadService : IDownloadService
                 throw new Exception($"Couldn't open file {path}");
             }
             
-            var fileStream = streamFileResult.Stream;
+            using var fileStream = streamFileResult.Stream;
             
             _log.LogInformation("Streaming remote content into a file");
             await response.Content.CopyToAsync(fileStream);

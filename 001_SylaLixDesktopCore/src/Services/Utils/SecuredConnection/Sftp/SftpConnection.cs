@@ -66,13 +66,10 @@ public class SftpConnection : SecuredConnection<SftpClient>, ISftpConnection
     protected override ISecuredRequestResult Result(RequestStatus status) =>
         new SftpResult(status == RequestStatus.Ok ? SftpStatus.Ok : SftpStatus.Failed, status);
 
-    private static Permission PermissionOf(ISftpFile file)
-    {
-        var permission = (file.OwnerCanRead ? Permission.Read : 0)
-                         | (file.OwnerCanWrite ? Permission.Write : 0)
-                         | (file.OwnerCanExecute ? Permission.Execute : 0);
-        return permission == 0 ? Permission.None : permission;
-    }
+    private static Permission PermissionOf(ISftpFile file) =>
+        (file.OwnerCanRead ? Permission.Read : Permission.None)
+        | (file.OwnerCanWrite ? Permission.Write : Permission.None)
+        | (file.OwnerCanExecute ? Permission.Execute : Permission.None);
 
     private async Task<SftpResult> Run(Func<Task> request)
     {
