@@ -51,18 +51,41 @@ public class ArchiveTests
     }
 
     [Fact]
-    public void RemovedEntryIsLeftOutOfTheSavedArchive()
+    public async Task WritableArchiveAddsAFolderFileByFileKeepsItsPathsAndLeavesARemovedEntryOut()
     {
+        var folder = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(folder, "sub"));
+        File.WriteAllText(Path.Combine(folder, "sub", "c.txt"), "C");
         var output = new MemoryStream();
         var writable = ScWritableArchive.OpenArchive(output, ArchiveFormat.Tar);
         writable.AddEntry(new MemoryStream("A"u8.ToArray()), "a.txt");
         writable.AddEntry(new MemoryStream("B"u8.ToArray()), "b.txt");
+        writable.AddEntry(folder, "fw");
 
         writable.RemoveEntry(ScArchive.OpenArchive(CreateTar(("a.txt", "other"))).Entries[0]);
+        var joined = new MemoryStream();
+        await writable.Extract(joined);
+        var extracted = Directory.CreateTempSubdirectory().FullName;
+        writable.ExtractAll(extracted);
         writable.Save();
         output.Position = 0;
 
-        Assert.Equal(["b.txt"], ScArchive.OpenArchive(output).Entries.Select(i => i.Key));
+        Assert.Equal("BC", Encoding.UTF8.GetString(joined.ToArray()));
+        Assert.Equal("C", File.ReadAllText(Path.Combine(extracted, "fw", "sub", "c.txt")));
+        Assert.Equal(["b.txt", "fw/sub/c.txt"], ScArchive.OpenArchive(output).Entries.Select(i => i.Key));
+    }
+
+    [Fact]
+    public void NewFileOpensAsAnEmptyArchiveAndDisposingReleasesTheStream()
+    {
+        var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "new.zip");
+        using (var created = ScArchive.OpenArchive(path, true))
+            Assert.Empty(created.Entries);
+        Assert.True(File.Exists(path));
+
+        var stream = CreateTar(("a.txt", "A"));
+        using (ScArchive.OpenArchive(stream)) { }
+        Assert.False(stream.CanRead);
     }
 }
 
@@ -86,6 +109,8 @@ public class FirmwareVersionAndHashTests
     {
         Assert.Throws<ArgumentException>(() => new FirmwareVersion("1.2.3.4"));
         Assert.False(FirmwareVersion.TryParse("v1.2", out var parsed));
+        Assert.Null(parsed);
+        Assert.False(FirmwareVersion.TryParse(null, out parsed));
         Assert.Null(parsed);
     }
 

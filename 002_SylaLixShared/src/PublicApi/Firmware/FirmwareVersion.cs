@@ -83,7 +83,7 @@ public class FirmwareVersion : IComparable<FirmwareVersion>, IEquatable<Firmware
 
     private static bool Matches(string? value)
     {
-        return RegExp.IsMatch(value);
+        return value != null && RegExp.IsMatch(value);
     }
 
     private void ParseAndSet(string? value)

@@ -18,10 +18,12 @@ public abstract class Archive<TEntry> : IDisposable
     public List<IArchiveEntry<TEntry>> Directories => Entries?.Where(i => i.Type == EntryType.Directory).ToList();
 
     /// <summary>
-    /// Does nothing here; resources are released in Close.
+    /// Releases the archive through Close, so a using block frees what Close does.
     /// </summary>
     protected virtual void Dispose(bool disposing)
     {
+        if (disposing)
+            Close();
     }
 
     public virtual void Dispose()

@@ -25,16 +25,28 @@ public class ScArchive : Archive<SharpCompress.Archives.IArchiveEntry>, IArchive
     protected ScArchive() {}
 
     /// <summary>
-    /// With createIfNotExists an absent file is created; the stream then belongs to the returned
-    /// archive and is closed by Close.
+    /// With createIfNotExists an absent file is created and opens as an empty archive; the stream
+    /// then belongs to the returned archive and is closed by Close. On a failure it is closed here.
     /// </summary>
     public static ScArchive OpenArchive(string path, bool createIfNotExists = false, FileAccess access = FileAccess.Read, string password = null)
     {
-        if (!createIfNotExists && !File.Exists(path))
+        var exists = File.Exists(path);
+        if (!createIfNotExists && !exists)
             throw new Exception($"File {path} not found.");
 
         var fileStream = File.Open(path, FileMode.OpenOrCreate, access);
-        return OpenArchive(fileStream, password);
+        try
+        {
+            // No reader recognises the empty file just created.
+            return exists
+                ? OpenArchive(fileStream, password)
+                : new ScArchive { _stream = fileStream, Archive = ArchiveFactory.Create(ArchiveType.Zip) };
+        }
+        catch
+        {
+            fileStream.Dispose();
+            throw;
+        }
     }
 
     public static ScArchive OpenArchive(Stream stream, string password = null)

@@ -37,8 +37,18 @@ public class ScWritableArchive : Archive<SharpCompress.Archives.IArchiveEntry>, 
 
     public void AddEntry(string filePath, string key)
     {
+        // A directory adds each of its files under key, at its path inside the directory.
+        if (Directory.Exists(filePath))
+        {
+            foreach (var file in Directory.EnumerateFiles(filePath, "*", SearchOption.AllDirectories))
+            {
+                var relativePath = Path.GetRelativePath(filePath, file);
+                AddEntry(file, Path.Join(key, relativePath).Replace(Path.DirectorySeparatorChar, '/'));
+            }
+            return;
+        }
         // The library takes the key first, then the file path.
-        _archive.AddEntry(key, filePath);
+        Entries.Add(new ScArchiveEntry(_archive.AddEntry(key, new FileInfo(filePath))));
     }
 
     public void AddEntry(Stream entryStream, string key)
@@ -46,7 +56,7 @@ public class ScWritableArchive : Archive<SharpCompress.Archives.IArchiveEntry>, 
         // Rewound so the whole stream is stored; it must be seekable and is left open, so keep it
         // alive until Save.
         entryStream.Position = 0;
-        _archive.AddEntry(key, entryStream, false, entryStream.Length);
+        Entries.Add(new ScArchiveEntry(_archive.AddEntry(key, entryStream, false, entryStream.Length)));
     }
 
     public void RemoveEntry(IArchiveEntry entry)
@@ -56,6 +66,7 @@ public class ScWritableArchive : Archive<SharpCompress.Archives.IArchiveEntry>, 
         if (targetEntry == null)
             return;
         _archive.RemoveEntry(targetEntry);
+        Entries.RemoveAll(i => i.Entry == targetEntry);
     }
 
     public static ScWritableArchive OpenArchive(Stream stream, ArchiveFormat format = ArchiveFormat.Zip)
@@ -92,8 +103,8 @@ public class ScWritableArchive : Archive<SharpCompress.Archives.IArchiveEntry>, 
     private IWritableArchive Archive
     {
         get => _archive;
-        // Entries is copied once here; later AddEntry and RemoveEntry change only the underlying
-        // archive.
+        // Entries is copied once here; AddEntry and RemoveEntry then keep it in step with the
+        // underlying archive.
         init
         {
             _archive = value ?? throw new ArgumentException("Archive is null.");
@@ -108,7 +119,7 @@ public class ScWritableArchive : Archive<SharpCompress.Archives.IArchiveEntry>, 
 
         Directory.CreateDirectory(directory);
 
-        Archive.WriteToDirectory(directory);
+        Archive.WriteToDirectory(directory, new ExtractionOptions { ExtractFullPath = true });
     }
 
     public async Task Extract(Stream outStream, IEnumerable<IArchiveEntry<SharpCompress.Archives.IArchiveEntry>> entries = null)
