@@ -11,8 +11,7 @@ public class BaseView : UserControl, IBaseView<ViewModelBase>
     {
         set
         {
-            // default(Type) is null, so only a null type is rejected here.
-            if (default(Type) == value) throw new Exception($"Couldn't locate ViewModel of type {value}");
+            if (value == null) throw new Exception($"Couldn't locate ViewModel of type {value}");
 
             DataContext = App.Services.GetService(value);
 

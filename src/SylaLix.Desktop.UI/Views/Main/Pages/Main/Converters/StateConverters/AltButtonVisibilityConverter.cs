@@ -18,7 +18,6 @@ public class AltButtonVisibilityConverter : IValueConverter
                || state.HasFlag(State.PedalNotFound)
                || state.HasFlag(State.PedalConnected)
                || state.HasFlag(State.UpdatingPedal)
-               || state.HasFlag(State.UpdatingError)
                || state.HasFlag(State.UpdatingError);
        }
    

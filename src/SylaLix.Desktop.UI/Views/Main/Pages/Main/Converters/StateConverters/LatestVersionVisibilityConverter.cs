@@ -9,11 +9,9 @@ public class LatestVersionVisibilityConverter : IValueConverter
 {
     public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
-        const int comparisonState = 16;
-        int state = (int)(State)value;
         // Compares the raw enum value, so it depends on State's numeric ordering. Reordering or
         // renumbering the enum changes which states show the latest version.
-        return state >= comparisonState;
+        return (State)value >= State.FetchingFirmware;
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
