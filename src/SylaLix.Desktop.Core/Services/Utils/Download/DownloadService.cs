@@ -1,8 +1,6 @@
-using System.Net;
 using SylaLix.Desktop.Core.Extensions;
 using SylaLix.Desktop.Core.Services.Utils.Files;
 using Microsoft.Extensions.Logging;
-using LoggerExtensions = SylaLix.Desktop.Core.Extensions.LoggerExtensions;
 
 namespace SylaLix.Desktop.Core.Services.Utils.Download;
 

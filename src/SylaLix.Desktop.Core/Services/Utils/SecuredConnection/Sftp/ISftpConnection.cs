@@ -1,6 +1,5 @@
 using SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Sftp.Models;
 using SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Sftp.Results;
-using FtpFile = SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Sftp.Models.FtpFile;
 
 namespace SylaLix.Desktop.Core.Services.Utils.SecuredConnection.Sftp;
 
