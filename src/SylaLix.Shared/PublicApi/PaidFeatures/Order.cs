@@ -49,9 +49,9 @@ public class Order
 
             foreach (var sd in action.SelectiveDiscounts)
             {
-                var filteredItem = Items.Where(i => sd.Product == null || i.Item.Id == sd.Product.Id).ToList();
+                var filteredItems = Items.Where(i => sd.Product == null || i.Item.Id == sd.Product.Id).ToList();
 
-                foreach (var item in filteredItem)
+                foreach (var item in filteredItems)
                 {
                     if (sd.AmountType == DiscountAmountType.Absolute)
                         item.Discount += sd.Amount;
